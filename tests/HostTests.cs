@@ -1,0 +1,27 @@
+namespace Test
+{
+	using System;
+	using System.IO;
+	using Xunit;
+
+	public class HostTests
+	{
+		[Theory]
+		[InlineData("", "NNNN\n")]
+		public void PrintsTheTilesFluidStates(string gestures, string rows)
+		{
+			Assert.Equal(rows, Run(gestures).Output.Replace("Normal", "N").Replace("Large", "L").Replace(" ", ""));
+		}
+
+		private static (string Output, string Error) Run(string input)
+		{
+			var output = new StringWriter();
+			var error = new StringWriter();
+			Console.SetIn(new StringReader(input));
+			Console.SetOut(output);
+			Console.SetError(error);
+			typeof(App).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+			return (output.ToString(), error.ToString());
+		}
+	}
+}
