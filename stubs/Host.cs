@@ -27,8 +27,21 @@ void Run(Action work)
 }
 
 Run(app.RaiseStartup);
-while (Console.ReadLine() != null)
+for (string line; (line = Console.ReadLine()) != null;)
 {
+	var words = line.Split(' ');
+	var tiles = ((Test.MainPage)app.RootVisual).myTileView;
+	Run(() =>
+	{
+		if (words[0] == "maximize")
+		{
+			tiles.Maximize(int.Parse(words[1]));
+		}
+		else
+		{
+			tiles.Drag(int.Parse(words[1]), int.Parse(words[2]));
+		}
+	});
 }
 
 app.RaiseExit();

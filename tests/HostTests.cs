@@ -8,6 +8,8 @@ namespace Test
 	{
 		[Theory]
 		[InlineData("", "NNNN\n")]
+		[InlineData("maximize 2\nmaximize 3\nmaximize 3\n", "NNNN\nLLLL\nNNNN\nNNLL\nNNNN\nLLLL\nNNNN\n")]
+		[InlineData("drag 0 3\ndrag 1 1\n", "NNNN\nLLLL\nNNNN\n")]
 		public void PrintsTheTilesFluidStates(string gestures, string rows)
 		{
 			Assert.Equal(rows, Run(gestures).Output.Replace("Normal", "N").Replace("Large", "L").Replace(" ", ""));
