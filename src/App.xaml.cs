@@ -46,9 +46,9 @@ namespace Test
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes and CRLF would end or break the JavaScript string literal built
+                // Double quotes and line breaks would end or break the JavaScript string literal built
                 // below, so they are rewritten first.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n");
 
                 // Any failure while reporting is ignored, since throwing from here would raise
                 // another unhandled error.

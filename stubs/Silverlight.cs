@@ -1,5 +1,4 @@
-// Stands in for the Silverlight plug-in: what src/ and the other stand-ins call, with a XAML reader and no
-// rendering.
+// Stands in for the Silverlight plug-in: what src/ and the other stand-ins call, with no rendering.
 namespace System.Windows
 {
 	using System.Collections.Generic;
@@ -34,13 +33,9 @@ namespace System.Windows
 
 	public record struct Duration(TimeSpan TimeSpan);
 
-	public class DataTemplate
+	public class DataTemplate(XElement xaml)
 	{
-		private readonly XElement content;
-
-		internal DataTemplate(XElement content) => this.content = content;
-
-		public UIElement LoadContent() => (UIElement)Application.Create(this.content.Elements().First(), null);
+		public UIElement LoadContent() => (UIElement)Application.Create(xaml.Elements().First(), null);
 	}
 
 	public class Deployment
@@ -52,8 +47,6 @@ namespace System.Windows
 
 	public class Application
 	{
-		private const string Telerik = "http://schemas.telerik.com/2008/xaml/presentation";
-
 		public Application() => Current = this;
 
 		public event EventHandler<StartupEventArgs> Startup;
@@ -75,7 +68,7 @@ namespace System.Windows
 
 		internal static object Create(XElement xaml, object root)
 		{
-			var space = xaml.Name.NamespaceName == Telerik ? "Telerik.Windows.Controls." : "System.Windows.Controls.";
+			var space = xaml.Name.NamespaceName.Contains("telerik") ? "Telerik.Windows.Controls." : "System.Windows.Controls.";
 			var element = Activator.CreateInstance(Type.GetType(space + xaml.Name.LocalName));
 			Fill(xaml, element, root ?? element);
 			return element;
@@ -84,6 +77,13 @@ namespace System.Windows
 		internal void RaiseStartup() => this.Startup?.Invoke(this, new StartupEventArgs());
 
 		internal void RaiseExit() => this.Exit?.Invoke(this, EventArgs.Empty);
+
+		internal bool RaiseUnhandledException(Exception exception)
+		{
+			var args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+			this.UnhandledException?.Invoke(this, args);
+			return args.Handled;
+		}
 
 		private static void Fill(XElement xaml, object target, object root)
 		{
@@ -143,9 +143,7 @@ namespace System.Windows.Controls
 				field = value;
 				foreach (var item in value)
 				{
-					var container = this.GetContainerForItemOverride();
-					this.ItemContainerGenerator.Containers[item] = container;
-					this.Children.Add(container);
+					this.Children.Add(this.ItemContainerGenerator.Containers[item] = this.GetContainerForItemOverride());
 				}
 			}
 		}
@@ -176,7 +174,7 @@ namespace System.Windows.Threading
 		internal void Post(TimeSpan delay, Action work) => this.queue.Add((DateTime.UtcNow + delay, work));
 
 		/// <summary>
-		/// Does the queued work in the order in which it falls due, waiting for it, until none is left.
+		/// Does the work as it falls due until none is left; an error goes to Application.UnhandledException.
 		/// </summary>
 		internal void Run()
 		{
@@ -185,7 +183,13 @@ namespace System.Windows.Threading
 				var next = this.queue.MinBy(w => w.Due);
 				this.queue.Remove(next);
 				Thread.Sleep(Math.Max(0, (int)(next.Due - DateTime.UtcNow).TotalMilliseconds));
-				next.Work();
+				try
+				{
+					next.Work();
+				}
+				catch (Exception exception) when (Application.Current.RaiseUnhandledException(exception))
+				{
+				}
 			}
 		}
 	}
@@ -225,9 +229,7 @@ namespace System.Windows.Browser
 
 	public class HtmlWindow
 	{
-		/// <summary>
-		/// The page's script console: writes the script that the page is asked to run, a line for it.
-		/// </summary>
+		// The page's script console: writes the script, a line for it.
 		public object Eval(string code)
 		{
 			Console.Error.WriteLine(code);

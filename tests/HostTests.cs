@@ -15,14 +15,22 @@ namespace Test
 			Assert.Equal(rows, Run(gestures).Output.Replace("Normal", "N").Replace("Large", "L").Replace(" ", ""));
 		}
 
+		[Fact]
+		public void ReportsAnUnhandledErrorToThePageAsOneLineScript()
+		{
+			var (output, error) = Run("drag 0 \"\n");
+			Assert.Equal("Normal Normal Normal Normal\n", output);
+			var script = Assert.Single(error.TrimEnd().Split('\n'));
+			Assert.StartsWith("throw new Error(\"Unhandled Error in Silverlight Application The input string '''", script);
+		}
+
 		private static (string Output, string Error) Run(string input)
 		{
-			var output = new StringWriter();
-			var error = new StringWriter();
+			StringWriter output = new(), error = new();
 			Console.SetIn(new StringReader(input));
 			Console.SetOut(output);
 			Console.SetError(error);
-			typeof(App).Assembly.EntryPoint.Invoke(null, new object[] { new string[0] });
+			typeof(App).Assembly.EntryPoint.Invoke(null, [new string[0]]);
 			return (output.ToString(), error.ToString());
 		}
 	}
