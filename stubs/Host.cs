@@ -27,10 +27,10 @@ void Run(Action work)
 }
 
 Run(app.RaiseStartup);
+var tiles = ((Test.MainPage)app.RootVisual).myTileView;
 for (string line; (line = Console.ReadLine()) != null;)
 {
 	var words = line.Split(' ');
-	var tiles = ((Test.MainPage)app.RootVisual).myTileView;
 	Run(() =>
 	{
 		if (words[0] == "maximize")
