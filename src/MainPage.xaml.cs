@@ -39,7 +39,7 @@ namespace Test
 		private void myTileView_PreviewTileStateChanged(object sender, PreviewTileStateChangedEventArgs e)
 		{
 			var itemContainer = e.OriginalSource as RadTileViewItem;
-			this.SwichFluidStates(itemContainer, false);
+			this.SwitchFluidStates(itemContainer, false);
 		}
 
 		/// <summary>
@@ -52,7 +52,7 @@ namespace Test
 			foreach (var item in this.myTileView.Items)
 			{
 				var itemContainer = this.myTileView.ItemContainerGenerator.ContainerFromItem(item) as RadTileViewItem;
-				this.SwichFluidStates(itemContainer, true);
+				this.SwitchFluidStates(itemContainer, true);
 			}
 		}
 
@@ -61,7 +61,7 @@ namespace Test
 			foreach (var item in this.myTileView.Items)
 			{
 				var itemContainer = this.myTileView.ItemContainerGenerator.ContainerFromItem(item) as RadTileViewItem;
-				this.SwichFluidStates(itemContainer, false);
+				this.SwitchFluidStates(itemContainer, false);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace Test
 			foreach (var item in this.myTileView.Items)
 			{
 				var itemContainer = this.myTileView.ItemContainerGenerator.ContainerFromItem(item) as RadTileViewItem;
-				this.SwichFluidStates(itemContainer, true);
+				this.SwitchFluidStates(itemContainer, true);
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace Test
 		/// True selects the normal view and false the large one; tiles without a container or fluid
 		/// control are skipped.
 		/// </summary>
-		private void SwichFluidStates(RadTileViewItem container, bool showPlaceholder)
+		private void SwitchFluidStates(RadTileViewItem container, bool showPlaceholder)
 		{
 			if (container != null)
 			{
@@ -133,7 +133,7 @@ namespace Test
 				foreach (var item in this.myTileView.Items)
 				{
 					var itemContainer = this.myTileView.ItemContainerGenerator.ContainerFromItem(item) as RadTileViewItem;
-					this.SwichFluidStates(itemContainer, true);
+					this.SwitchFluidStates(itemContainer, true);
 				}				
 			}
 
