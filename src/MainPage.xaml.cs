@@ -104,14 +104,14 @@ namespace Test
 		/// True selects the normal view and false the large one; tiles without a container or fluid
 		/// control are skipped.
 		/// </summary>
-		private void SwitchFluidStates(RadTileViewItem container, bool showPlaceholder)
+		private void SwitchFluidStates(RadTileViewItem container, bool normal)
 		{
 			if (container != null)
 			{
 				var fluidPanel = container.ChildrenOfType<RadFluidContentControl>().FirstOrDefault();
 				if (fluidPanel != null)
 				{
-					if (showPlaceholder)
+					if (normal)
 					{
 						fluidPanel.State = FluidContentControlState.Normal;
 					}
