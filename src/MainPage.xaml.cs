@@ -23,7 +23,7 @@ namespace Test
 			this.InitializeComponent();
 			this.myTileView.ItemsSource = Enumerable.Range(0, 4);
 			this.timer = new DispatcherTimer();
-			this.timer.Tick += new EventHandler(OnTimerTick);
+			this.timer.Tick += this.OnTimerTick;
 		}
 
 		/// <summary>
